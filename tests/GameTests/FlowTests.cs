@@ -31,6 +31,71 @@ public class FlowTests : GameTest {
 	}
 
 	[Fact]
+	public void FarmFromDiggingThroughSowingBuildingAndPickingToNext () {
+		Load ("Scene1");
+		Hide ("btnNext", "indicationForFruits");
+		Still ("btnNext");
+		Attach ("shovalFront", "shoval");
+		Attach ("shovel2-front", "shovalForDigging");
+		string [] holes = { "hole1ForStrawbery", "hole2ForStrawbery", "hole1ForDates", "hole2ForDates", "hole1ForApple", "hole2ForApple", "hole1ForWeat", "hole2ForWeat", "hole1ForTubwell", "hole2ForTubwell" };
+		for (int i = 0; i < holes.Length; i++)
+			Place (holes [i], i - 4, -3);
+		Place ("mid-diginf", 1.4f, 1);
+		Player.Wait (1);
+		Player.Down (-1.69f, 0);
+		for (int i = 0; i < 8; i++) {
+			Player.Move (i - 4, -3);
+			Player.Wait (1.1f);
+		}
+		Player.Up ();
+		Assert.Equal (8, Lines.Count (l => l == "sound digSound"));
+		Player.Wait (3.6f);
+		foreach (string packet in new [] { "seedPacketForStrawbery", "seedPacketForDates", "seedPacketForApple", "seedPacketForWeat" }) {
+			Drag (packet, At ("indication-hand"));
+			Player.Wait (8.7f);
+		}
+		Assert.Equal (4, Lines.Count (l => l == "sound dropSound"));
+		Player.Down (2.85f, 0);
+		Player.Move (4, -3);
+		Player.Wait (1.1f);
+		Player.Move (5, -3);
+		Player.Up ();
+		Player.Wait (4.7f);
+		Assert.Contains ("sound time to made the well", Lines);
+		foreach (string stone in new [] { "stoneLayer1", "stoneLayer2", "stoneLayer3" }) {
+			Drag (stone, At ("hole2ForTubwell"));
+			Player.Wait (1.7f);
+		}
+		Drag ("slide", At ("indication-hand"));
+		Player.Wait (1.9f);
+		Player.Down (3.51f, 0);
+		Player.Move (1.4f, 1);
+		Player.Move (2.76f, -1.84f);
+		Player.Up ();
+		Player.Wait (11.2f);
+		string [] woodTargets = { null, null, null, null, null, null, null, "wood7", "wood8", "wood9", "wood10", "wood7" };
+		for (int i = 0; i < 12; i++) {
+			Player.Down (0, 0);
+			Player.Move (At (woodTargets [i] ?? "indication-hand").x, At (woodTargets [i] ?? "indication-hand").y);
+			Player.Up ();
+		}
+		Drag (new Vector3 (0, 0, 0), At ("wood3"));
+		Assert.Same (GameObject.Find ("chane2").transform, Script<Scene1> ().pail.transform.parent);
+		Player.Wait (31);
+		Assert.Contains ("sound time to collects the fruits", Lines);
+		Tap ("indicationForFruits");
+		Player.Wait (5.5f);
+		Tap ("indicationForFruits");
+		Player.Wait (5.5f);
+		Tap ("indicationForFruits");
+		Player.Wait (24);
+		Assert.Equal (17, Lines.Count (l => l == "sound dropSound (1)"));
+		Tap ("btnNext");
+		Player.Wait (1.6f);
+		Assert.Equal ("Scene2", Scene);
+	}
+
+	[Fact]
 	public void MilkMachineFillsAndPoursTheJarThenNextGoesThroughScene3ToScene4 () {
 		Load ("Scene2");
 		Hide ("btnNext");
@@ -148,5 +213,70 @@ public class FlowTests : GameTest {
 		Player.Frame ();
 		Assert.Equal ("MainScene", Scene);
 		Assert.True (music == null);
+	}
+
+	[Fact]
+	public void ThreeCupsGoThroughTheThreeMachines () {
+		Load ("Scene6");
+		LayOutMachines ();
+		Player.Wait (3);
+		for (int cup = 1; cup <= 3; cup++) {
+			Tap ("btnOff1");
+			Player.Wait (8.5f);
+			Tap ("btnOff2");
+			Player.Wait (8.5f);
+			Assert.Equal (2.79f, At ("cup-" + cup).x, 3);
+			Tap ("btnOff3");
+			Player.Wait (5);
+		}
+		Assert.Equal ("Scene6", Scene);
+		Player.Wait (0.5f);
+		Assert.Equal ("Scene8", Scene);
+	}
+
+	[Fact]
+	public void FourIceCreamsGoThroughTheThreeMachines () {
+		Load ("Scene7");
+		Assert.Contains ("banner BottomCenter", Lines);
+		LayOutMachines ();
+		Player.Wait (3);
+		for (int jar = 1; jar <= 4; jar++) {
+			Tap ("btnOff1");
+			Player.Wait (7.5f);
+			Tap ("btnOff2");
+			Player.Wait (5.2f);
+			Assert.Equal (2.81f, At ("chocolate-jar" + jar).x, 3);
+			Tap ("btnOff3");
+			Player.Wait (5.5f);
+		}
+		Assert.Equal (4, Script<Scene7> ().countIceCream);
+		Player.Wait (0.5f);
+		Assert.Equal ("Scene8", Scene);
+	}
+
+	[Theory]
+	[InlineData (1, "packeted-chocolate1", "time to pack the ice cream")]
+	[InlineData (2, "packeted-cupCake", "time to pack the cupcake")]
+	public void ThreeRoundsOfPackingThenNext (int selection, string product, string call) {
+		SelectionScene.chocolateSelection = selection;
+		Load ("Scene8");
+		Assert.Equal ("sound " + call, Lines [2]);
+		for (int round = 1; round <= 3; round++) {
+			LayOutPacking ();
+			Player.Wait (8.5f);
+			Choose ("btnBox", "listOfGridBoxes 3");
+			Drag (product, At ("indication-hand2"));
+			Player.Wait (1);
+			Choose ("btnBoxCover", "listOfGridBoxCovers 1");
+			Choose ("btnDecorationTie", "listOfGridTies 2");
+			Choose ("btnSticker", "listOfGridStickers 3");
+			Player.Wait (1);
+			Assert.Equal (round, Scene8.countProcess);
+		}
+		Assert.Equal (3, Lines.Count (l => l == "scene Scene8"));
+		Tap ("btnNext");
+		Player.Wait (1.6f);
+		Assert.Equal ("LastScene", Scene);
+		Assert.Single (Lines, "sound " + call);
 	}
 }

@@ -66,4 +66,39 @@ public abstract class GameTest {
 	}
 
 	protected static void Drag (string name, Vector3 to) => Drag (At (name), to);
+
+	// Scene6's and Scene7's three machine buttons apart, not yet on.
+	protected static void LayOutMachines () {
+		for (int i = 1; i <= 3; i++) {
+			Still ("btnOff" + i);
+			Place ("btnOff" + i, i * 3 - 6, 3);
+		}
+	}
+
+	// Scene8's buttons in a row at the top, each grid's three items side by side, the grids hidden.
+	protected static void LayOutPacking () {
+		string [] buttons = { "btnBox", "btnBoxCover", "btnDecorationTie", "btnSticker", "btnNext" };
+		Hide (buttons);
+		for (int i = 0; i < buttons.Length; i++)
+			Place (buttons [i], i * 3 - 6, 4);
+		string [] grids = { "box-grid", "boxCover-grid", "tie-grid", "sticker-grid" };
+		string [] items = { "listOfGridBoxes", "listOfGridBoxCovers", "listOfGridTies", "listOfGridStickers" };
+		for (int g = 0; g < grids.Length; g++) {
+			Place (grids [g], 0, 2 - g);
+			for (int i = 1; i <= 3; i++) {
+				Attach (items [g] + " " + i, grids [g]);
+				GameObject.Find (items [g] + " " + i).transform.localPosition = new Vector3 (i * 1.5f - 3, 0, 0);
+			}
+			GameObject.Find (grids [g]).transform.localScale = new Vector3 (0, 0, 0);
+		}
+		Place ("indication-hand2", -4, -3);
+	}
+
+	// Opens a grid with its button and picks one of its items.
+	protected static void Choose (string button, string item) {
+		Tap (button);
+		Player.Wait (0.5f);
+		Tap (item);
+		Player.Wait (1.5f);
+	}
 }
