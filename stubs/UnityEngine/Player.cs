@@ -90,10 +90,9 @@ namespace UnityEngine {
 
 		// Touches are given in world units, as the camera shows them.
 		public static void Down (float x, float y) {
-			Input.mousePosition = Camera.main.WorldToScreenPoint (new Vector3 (x, y, 0));
 			Input.down = true;
 			try {
-				Frame ();
+				Move (x, y);
 			} finally {
 				Input.down = false;
 			}
@@ -160,7 +159,6 @@ namespace UnityEngine {
 			pendingScene = null;
 			foreach (GameObject go in GameObject.all.Where (go => !go.kept && go.transform.parent == null).ToList ())
 				go.Remove ();
-			invokes.RemoveAll (i => i.behaviour == null);
 			Log ("scene " + name);
 			Component script = new GameObject (name).AddComponent (SceneType (name));
 			foreach (FieldInfo field in script.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance)) {

@@ -76,7 +76,8 @@ public class FlowTests : GameTest {
 		string [] woodTargets = { null, null, null, null, null, null, null, "wood7", "wood8", "wood9", "wood10", "wood7" };
 		for (int i = 0; i < 12; i++) {
 			Player.Down (0, 0);
-			Player.Move (At (woodTargets [i] ?? "indication-hand").x, At (woodTargets [i] ?? "indication-hand").y);
+			Vector3 target = At (woodTargets [i] ?? "indication-hand");
+			Player.Move (target.x, target.y);
 			Player.Up ();
 		}
 		Drag (new Vector3 (0, 0, 0), At ("wood3"));
