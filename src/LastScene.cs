@@ -114,6 +114,7 @@ public class LastScene : MonoBehaviour {
 			Scene8.countProcess = 0;
 			Scene8.boxSelection = 0;
 			Application.LoadLevel("MainScene");
+			Destroy(GameObject.Find("bgSound"));
 		
 		}
 
@@ -165,6 +166,7 @@ public class LastScene : MonoBehaviour {
 	{
 		LoadingScene.SceneNumber = 10;
 		SceneManager.LoadScene ("MainScene");
+		Destroy (GameObject.Find ("bgSound"));
 	}
 	
 	void onTouchMoved()

@@ -1023,7 +1023,7 @@ public class Scene1 : MonoBehaviour
                 GameObject.Find("mid-diginf").GetComponent<SpriteRenderer>().enabled = false;
             }
 
-            if (trowel.GetComponent<SpriteRenderer>().bounds.Contains(GameObject.Find("indication-hand").transform.position))
+            if (trowel.GetComponent<SpriteRenderer>().bounds.Contains(GameObject.Find("indication-hand").transform.position) && mudPicked)
             {
                 trowelUsed = true;
                 GameObject.Find("indication-hand").GetComponent<SpriteRenderer>().enabled = false;

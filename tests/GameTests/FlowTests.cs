@@ -191,6 +191,8 @@ public class FlowTests : GameTest {
 	public void HelicopterDropsTheGiftsAndHomeResetsThePacking () {
 		Scene8.countProcess = 3;
 		Scene8.boxSelection = 2;
+		Load ("MainScene");
+		GameObject music = GameObject.Find ("bgSound");
 		Load ("LastScene");
 		Hide ("btnHome");
 		Place ("btnHome", 5, 3);
@@ -203,11 +205,15 @@ public class FlowTests : GameTest {
 		Assert.Equal (0, Scene8.boxSelection);
 		Player.Wait (1.6f);
 		Assert.Equal ("MainScene", Scene);
+		Assert.True (music == null);
 	}
 
-	[Fact]
-	public void EscapeGoesBackToTheTitleAndStopsTheMusic () {
-		Load ("Scene5");
+	[Theory]
+	[InlineData ("Scene5")]
+	[InlineData ("Scene8")]
+	[InlineData ("LastScene")]
+	public void EscapeGoesBackToTheTitleAndStopsTheMusic (string scene) {
+		Load (scene);
 		GameObject music = GameObject.Find ("bgSound");
 		Object.DontDestroyOnLoad (music);
 		Player.Key (KeyCode.Escape);
@@ -268,13 +274,20 @@ public class FlowTests : GameTest {
 			Choose ("btnBox", "listOfGridBoxes 3");
 			Drag (product, At ("indication-hand2"));
 			Player.Wait (1);
+			Tap ("btnBoxCover");
+			Player.Wait (0.5f);
+			Tap ("listOfGridBoxCovers 2");
 			Choose ("btnBoxCover", "listOfGridBoxCovers 1");
 			Choose ("btnDecorationTie", "listOfGridTies 2");
+			Tap ("btnSticker");
+			Player.Wait (0.5f);
+			Tap ("listOfGridStickers 1");
 			Choose ("btnSticker", "listOfGridStickers 3");
 			Player.Wait (1);
 			Assert.Equal (round, Scene8.countProcess);
 		}
 		Assert.Equal (3, Lines.Count (l => l == "scene Scene8"));
+		Assert.Equal (3, Lines.Count (l => l == "sound lets decorate the packing"));
 		Tap ("btnNext");
 		Player.Wait (1.6f);
 		Assert.Equal ("LastScene", Scene);

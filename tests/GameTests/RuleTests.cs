@@ -52,7 +52,15 @@ public class RuleTests : GameTest {
 		Load ("Scene8");
 		LayOutPacking ();
 		Player.Wait (8.5f);
-		Choose ("btnBox", "listOfGridBoxes 2");
+		Tap ("btnBox");
+		Player.Wait (0.5f);
+		Tap ("listOfGridBoxes 1");
+		Player.Wait (0.5f);
+		Tap ("listOfGridBoxes 2");
+		Player.Wait (0.9f);
+		Drag ("packeted-chocolate1", At ("indication-hand2"));
+		Player.Wait (1);
+		Assert.False (GameObject.Find ("indication-hand").GetComponent<SpriteRenderer> ().enabled);
 		Scene8 packing = Script<Scene8> ();
 		Assert.Equal (1, Scene8.boxSelection);
 		Assert.Same (packing.listOfBoxes [1], Scene8.box);

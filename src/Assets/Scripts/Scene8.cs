@@ -135,6 +135,7 @@ public class Scene8 : MonoBehaviour
 			countProcess = 0;
 			boxSelection = 0;
 			Application.LoadLevel ("MainScene");
+			Destroy (GameObject.Find ("bgSound"));
 			Debug.Log ("countProcess" + countProcess);
 		}
 		if (Input.GetMouseButtonDown (0)) {
@@ -180,6 +181,7 @@ public class Scene8 : MonoBehaviour
 					GameObject.Find ("Gud (1)").GetComponent<ParticleSystem> ().Play ();
 					GameObject.Find ("sparkleSound").GetComponent<AudioSource> ().Play ();
 					GameObject.Find ("box-grid").transform.DOScale (0f, 0.3f).SetDelay (1f).SetEase (Ease.OutFlash).OnComplete (() => {
+						if (!btnBox.GetComponent<SpriteRenderer> ().enabled) return;
 						btnBox.GetComponent<SpriteRenderer> ().enabled = false;
 						GameObject.Find ("indication-hand").GetComponent<SpriteRenderer> ().enabled = true;
 						GameObject.Find ("indication-hand").transform.DOMove (new Vector3 (3.63f, -0.13f, 0f), 0.5f).SetLoops (-1);
@@ -230,6 +232,7 @@ public class Scene8 : MonoBehaviour
 					GameObject.Find ("Gud (1)").GetComponent<ParticleSystem> ().Play ();
 					GameObject.Find ("sparkleSound").GetComponent<AudioSource> ().Play ();
 					GameObject.Find ("boxCover-grid").transform.DOScale (0f, 0.3f).SetDelay (1f).SetEase (Ease.OutFlash).OnComplete (() => {
+						if (!btnBoxCover.GetComponent<SpriteRenderer> ().enabled) return;
 						btnBoxCover.GetComponent<SpriteRenderer> ().enabled = false;
 						btnDecorationTie.GetComponent<SpriteRenderer> ().enabled = true;
 						GameObject.Find ("lets decorate the packing").GetComponent<AudioSource> ().Play ();
@@ -283,6 +286,7 @@ public class Scene8 : MonoBehaviour
 					GameObject.Find ("Gud (1)").GetComponent<ParticleSystem> ().Play ();
 					GameObject.Find ("sparkleSound").GetComponent<AudioSource> ().Play ();
 					GameObject.Find ("sticker-grid").transform.DOScale (0f, 0.3f).SetDelay (1f).SetEase (Ease.OutFlash).OnComplete (() => {
+						if (!btnSticker.GetComponent<SpriteRenderer> ().enabled) return;
 						btnSticker.GetComponent<SpriteRenderer> ().enabled = false;
 						for (int j = 0; j < listOfBoxes.Count; j++) {
 							listOfBoxes [j].transform.DOMoveX (6.11f, 1f);
