@@ -274,15 +274,9 @@ public class FlowTests : GameTest {
 			Choose ("btnBox", "listOfGridBoxes 3");
 			Drag (product, At ("indication-hand2"));
 			Player.Wait (1);
-			Tap ("btnBoxCover");
-			Player.Wait (0.5f);
-			Tap ("listOfGridBoxCovers 2");
-			Choose ("btnBoxCover", "listOfGridBoxCovers 1");
+			Choose ("btnBoxCover", "listOfGridBoxCovers 2", "listOfGridBoxCovers 1");
 			Choose ("btnDecorationTie", "listOfGridTies 2");
-			Tap ("btnSticker");
-			Player.Wait (0.5f);
-			Tap ("listOfGridStickers 1");
-			Choose ("btnSticker", "listOfGridStickers 3");
+			Choose ("btnSticker", "listOfGridStickers 1", "listOfGridStickers 3");
 			Player.Wait (1);
 			Assert.Equal (round, Scene8.countProcess);
 		}

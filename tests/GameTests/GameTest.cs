@@ -94,11 +94,13 @@ public abstract class GameTest {
 		Place ("indication-hand2", -4, -3);
 	}
 
-	// Opens a grid with its button and picks one of its items.
-	protected static void Choose (string button, string item) {
+	// Opens a grid with its button and picks its items, half a second apart: the last one counts.
+	protected static void Choose (string button, params string [] items) {
 		Tap (button);
-		Player.Wait (0.5f);
-		Tap (item);
+		foreach (string item in items) {
+			Player.Wait (0.5f);
+			Tap (item);
+		}
 		Player.Wait (1.5f);
 	}
 }
