@@ -169,8 +169,7 @@ public class Scene8 : MonoBehaviour
 		if (isBtnBoxSelected) {
 			// box selection
 			for (int i = 0; i < listOfGridBoxes.Count; i++) {
-				GameObject temp = listOfGridBoxes [i];
-				if (temp.GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
+				if (listOfGridBoxes [i].GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
 					GameObject.Find ("clickSound").GetComponent<AudioSource> ().Play ();
 					for (int j = 0; j < listOfBoxes.Count; j++) {
 						listOfBoxes [j].SetActive (false);
@@ -222,8 +221,7 @@ public class Scene8 : MonoBehaviour
 
 		if (isBtnBoxSelected) {
 			for (int i = 0; i < listOfGridBoxCovers.Count; i++) {
-				GameObject temp = listOfGridBoxCovers [i];
-				if (temp.GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
+				if (listOfGridBoxCovers [i].GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
 					GameObject.Find ("clickSound").GetComponent<AudioSource> ().Play ();
 					for (int j = 0; j < listOfBoxCovers.Count; j++) {
 						listOfBoxCovers [j].SetActive (false);
@@ -250,8 +248,7 @@ public class Scene8 : MonoBehaviour
 
 		if (isBtnDecorationTieSelected) {
 			for (int i = 0; i < listOfGridTies.Count; i++) {
-				GameObject temp = listOfGridTies [i];
-				if (temp.GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
+				if (listOfGridTies [i].GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
 					GameObject.Find ("clickSound").GetComponent<AudioSource> ().Play ();
 					for (int j = 0; j < listOfTies.Count; j++) {
 						listOfTies [j].SetActive (false);
@@ -276,8 +273,7 @@ public class Scene8 : MonoBehaviour
 
 		if (isBtnStickerSelected) {
 			for (int i = 0; i < listOfGridStickers.Count; i++) {
-				GameObject temp = listOfGridStickers [i];
-				if (temp.GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
+				if (listOfGridStickers [i].GetComponent<SpriteRenderer> ().bounds.Contains (touchPos)) {
 					GameObject.Find ("clickSound").GetComponent<AudioSource> ().Play ();
 					for (int j = 0; j < listOfStickers.Count; j++) {
 						listOfStickers [j].SetActive (false);
